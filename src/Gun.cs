@@ -1,0 +1,7 @@
+using UnityEngine.Networking;
+
+public class Gun : NetworkBehaviour
+{
+    [SyncVar]
+    public NetworkInstanceId NetworkparentID;
+}
