@@ -122,7 +122,7 @@ public class PlayerInventory : NetworkBehaviour
     {
         for (int i = 0; i < inventorySlots.Length; i++)
         {
-            if (items[i] == -1)
+            if (items[i] == -1 && getItemIdGameObject(itemId) != null)
             {
                 items[i] = itemId;
 

@@ -36,7 +36,7 @@ namespace UnityEngine
         }
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
         public static GameObject Find(string name) => scene.Find(gameObject => gameObject.name == name);
-        public void SendMessage(string methodName) => components.ForEach(component => component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(component, null));
+        public void SendMessage(string methodName) => components.ForEach(component => component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(component, null));
     }
     public class Component : Object
     {
@@ -118,7 +118,7 @@ namespace UnityEngine.EventSystems
             internal Action<BaseEventData> listeners;
             public void AddListener(Action<BaseEventData> call) => listeners += call;
         }
-        public void OnPointerClick(BaseEventData eventData) => triggers.FindAll(entry => entry.eventID == EventTriggerType.PointerClick).ForEach(entry => entry.callback.listeners?.Invoke(eventData));
+        public void OnPointerClick(BaseEventData eventData) => triggers.ForEach(entry => entry.callback.listeners?.Invoke(eventData));
     }
 }
 namespace UnityEngine.Networking

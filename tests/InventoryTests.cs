@@ -34,6 +34,7 @@ public class InventoryTests
     public void GiveFillsTheFirstEmptySlot()
     {
         Assert.EndsWith("Pistol Rifle Pistol -, held nothing", Program.Frame("give 0"));
+        inventory.CmdRecieveItem(7);
         inventory.CmdRecieveItem(1);
         inventory.CmdRecieveItem(0);
         Assert.Equal(new[] { 0, 1, 0, 1 }, inventory.items);
