@@ -3,5 +3,5 @@ using UnityEngine.Networking;
 public class Gun : NetworkBehaviour
 {
     [SyncVar]
-    public NetworkInstanceId NetworkparentID;
+    public NetworkInstanceId parentID;
 }

@@ -111,7 +111,7 @@ public class PlayerInventory : NetworkBehaviour
                 heldItem = Instantiate(itemObject, transform.GetChild(1));
 
                 // Set the parent of this object 
-                heldItem.GetComponent<Gun>().NetworkparentID = this.netId;
+                heldItem.GetComponent<Gun>().parentID = this.netId;
 
                 NetworkServer.SpawnWithClientAuthority(heldItem, gameObject);
             }

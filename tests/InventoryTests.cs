@@ -26,7 +26,7 @@ public class InventoryTests
         Program.Frame("click 1");
         Assert.EndsWith("*Pistol Rifle - -, held Pistol", Program.Frame("click 0"));
         Gun gun = inventory.heldItem.GetComponent<Gun>();
-        Assert.True(gun.isServer && gun.NetworkparentID == inventory.netId);
+        Assert.True(gun.isServer && gun.parentID == inventory.netId);
         Assert.EndsWith("Pistol Rifle *- -, held nothing", Program.Frame("click 2"));
     }
 
