@@ -92,7 +92,7 @@ public class PlayerInventory : NetworkBehaviour
         if(inventorySlots[slot] != null)
         {
             inventorySlots[slot].transform.GetChild(0).GetComponent<Image>().sprite = sprite;
-            inventorySlots[slot].transform.GetChild(0).GetComponent<Image>().color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
+            inventorySlots[slot].transform.GetChild(0).GetComponent<Image>().color = Color.white;
         }
     }
 
