@@ -120,9 +120,13 @@ public class PlayerInventory : NetworkBehaviour
     [Command]
     public void CmdRecieveItem(int itemId)
     {
+        if (getItemIdGameObject(itemId) == null)
+        {
+            return;
+        }
         for (int i = 0; i < inventorySlots.Length; i++)
         {
-            if (items[i] == -1 && getItemIdGameObject(itemId) != null)
+            if (items[i] == -1)
             {
                 items[i] = itemId;
 
